@@ -2,6 +2,11 @@ using UnityEngine;
 
 public class CamFollowScript : MonoBehaviour {
 	public GameObject target;
+	// Targets switched to by the messages sent up from the main camera.
+	public GameObject hero;
+	public GameObject climbdummy;
+	public GameObject jumpdummy;
+	public GameObject lcview;
 	// Use this for initialization
 	void Start () {
 
@@ -13,5 +18,21 @@ public class CamFollowScript : MonoBehaviour {
 	void Update () {
 		Quaternion rotation = Quaternion.LookRotation (target.transform.position - transform.position);
 		transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaTime * 2);
+	}
+
+	void SetTar () {
+		target = hero;
+	}
+
+	void SetTar3 () {
+		target = climbdummy;
+	}
+
+	void SetTar4 () {
+		target = jumpdummy;
+	}
+
+	void Lc () {
+		target = lcview;
 	}
 }

@@ -145,6 +145,18 @@ public class PlayerHealthScript : MonoBehaviour
 
     public void HealthReduce()
     {
-        
+        if (i > 0)
+        {
+            i--;
+            playerhealth[i].gameObject.SetActive(false);
+        }
+        // With the last piece gone the mission fails, once.
+        if (i == 0 && !isFailedGame)
+        {
+            isGameOver = true;
+            isFailedGame = true;
+            dia_missionFailed.SetActive(true);
+            spnr.SetActive(false);
+        }
     }
 }

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class attacking6 : AttackingEnemy {
+
+	// Set by heroattack when the hero lands a hit on this enemy.
+	public static bool firstattack;
+
+	// Statics outlive scene loads.
+	void Awake () {
+		firstattack = false;
+	}
+
+	protected override bool IsHit {
+		get { return firstattack; }
+	}
+}
