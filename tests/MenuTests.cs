@@ -291,11 +291,11 @@ public class MenuTests : World
     {
         PlayerPrefs.SetInt("levels", 3);
         Load(2, BuildPictureSelect);
-        Empty(5);
+        Empty(4);
         Host.Step();
         Assert.Equal(new[] { false, false, false, true, true }, pictures.Locks.Select(l => l.activeSelf));
-        Tap(pictures.LevelPictures[2]);
-        Assert.Equal(5, Application.loadedLevel);
+        Tap(pictures.LevelPictures[1]);
+        Assert.Equal(4, Application.loadedLevel);
     }
 
     [Fact]

@@ -96,7 +96,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
         {
             PlayerPrefs.Save();                                       // save player prefs data
             loading.SetActive(true);                                 // activate loading
-            Application.LoadLevel(PlayerPrefs.GetInt("levels") + 2); // call the level...loading it
+            Application.LoadLevel(temp + 3);                          // call the level...loading it
         }
         else
         {
