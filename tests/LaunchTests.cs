@@ -63,6 +63,6 @@ public class LaunchTests : World
         Host.JavaCall send = Host.androidCalls[1];
         Assert.Equal("instance", Host.androidCalls[0].method);
         Assert.Equal(("com.oas.emailcompose.EmailActivity", "sendEmail"), (send.className, send.method));
-        Assert.Equal(new object[] { "Stickman Prison Escape Story", AdNetworkID_Android.PACKAGE_NAME, "1 , 1.0", "feedback@studio.example" }, send.args);
+        Assert.Equal(new object[] { AdNetwork.EMAIL_SUBJECT, AdNetworkID_Android.PACKAGE_NAME, AdNetworkID_Android.EMAIL_VERSION, AdNetwork.EMAIL_ID }, send.args);
     }
 }
