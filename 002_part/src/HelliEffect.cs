@@ -27,9 +27,9 @@ public class HelliEffect : MonoBehaviour {
 				if(component.GetType() == typeof(Transform))
 				{
 					Debug.Log("Transform is here");
-				}else{
+				}else if(component is MonoBehaviour){
 
-                    var comp = component.GetComponent<MonoBehaviour>() as MonoBehaviour;
+                    var comp = component as MonoBehaviour;
                     comp.enabled = false;
                    
 
