@@ -820,7 +820,7 @@ public class HeroController : MonoBehaviour {
 		
 
 
-		if (Application.loadedLevel == 7 || Application.loadedLevel == 8 || Application.loadedLevel == 9 || Application.loadedLevel == 10 || Application.loadedLevel == 11 || Application.loadedLevel == 19){
+		else if (Application.loadedLevel == 7 || Application.loadedLevel == 8 || Application.loadedLevel == 9 || Application.loadedLevel == 10 || Application.loadedLevel == 11 || Application.loadedLevel == 19){
 			
 			if(hit.collider.tag == "Enemy"){
 				if(transform.GetComponentInParent<Animator>().GetCurrentAnimatorStateInfo(0).IsTag("Action")){
