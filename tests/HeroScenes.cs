@@ -97,7 +97,7 @@ public abstract class HeroScenes : World
                 typeof(HeroController).GetField(n).SetValue(hc, g);
             }
             for (int i = 0; i < 7; i++) Make("button" + i, hc.btns.transform).SetActive(false);
-            foreach (GameObject g in new[] { hc.rod, hc.hammer, hc.notes, hc.door, hc.deathmessage }) g.SetActive(false);
+            foreach (GameObject g in new[] { hc.rod, hc.hammer, hc.notes, hc.door, hc.deathmessage, hc.spotlightred }) g.SetActive(false);
         });
         return hc;
     }

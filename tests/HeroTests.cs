@@ -209,6 +209,28 @@ public class HeroTests : HeroScenes
         Assert.True(cop.GetComponent<EnemyController>().enabled);
     }
 
+    [Fact]
+    public void KeysOpenOnlyDoorsWhoseKillsAreIn()
+    {
+        HeroController hc = Animated(10);
+        GameObject cop = Foe("PoliceMan", 20, 20);
+        GameObject[] doors = { Make("cell door", null, 0, 0, 1.5f), Make("main door", null, 0, 0, 1.5f) };
+        doors[0].tag = "MDoor2";
+        doors[1].tag = "MDoor";
+        foreach (GameObject d in doors)
+        {
+            d.AddComponent<BoxCollider>().isTrigger = true;
+            d.AddComponent<Rigidbody>().isKinematic = true;
+            d.AddComponent<DoorRotate>().enabled = false;
+        }
+        Host.Step();
+        hc.SendMessage("Key");
+        Host.Step(3);
+        Assert.NotEqual(Vector3.forward, doors[0].transform.forward);
+        Assert.False(doors[1].GetComponent<DoorRotate>().enabled);
+        Assert.True(cop.GetComponent<EnemyController>().enabled && hc.spotlightred.activeSelf);
+    }
+
     [Theory]
     [InlineData(3, "Rod", true, true)]
     [InlineData(4, "Rod", true, false)]
