@@ -46,8 +46,12 @@ namespace UnityEngine
 
     /// <summary>Move shifts the object; a collider in the way blocks it and is reported to
     /// OnControllerColliderHit.</summary>
-    public class CharacterController : CapsuleCollider
+    public class CharacterController : Collider
     {
+        public float radius = 0.5f;
+        public float height = 2f;
+        internal override Vector3 HalfSize { get { return new Vector3(radius, Mathf.Max(height / 2, radius), radius); } }
+
         public void Move(Vector3 motion)
         {
             if (!Live) return;
