@@ -50,16 +50,13 @@ namespace UnityEngine
         /// <summary>Scene data: the state that a bool enters when it is set true.</summary>
         public Dictionary<string, string> boolStates = new Dictionary<string, string>();
         public string state = "Idle";
-        [NonSerialized] Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
 
         public void Play(string stateName) { state = stateName; }
         public void SetBool(string name, bool value)
         {
-            m_Bools[name] = value;
             string target;
             if (value && boolStates.TryGetValue(name, out target)) state = target;
         }
-        public bool GetBool(string name) { bool v; return m_Bools.TryGetValue(name, out v) && v; }
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
             string tag;
@@ -128,7 +125,6 @@ namespace UnityEngine
     public sealed class SpriteRenderer : Renderer
     {
         public Color color = Color.white;
-        public Sprite sprite;
     }
 
     public sealed class TextMesh : Component
@@ -138,7 +134,6 @@ namespace UnityEngine
 
     public static class Gizmos
     {
-        public static Color color = Color.white;
         public static void DrawLine(Vector3 from, Vector3 to) { Host.gizmoLines.Add(new KeyValuePair<Vector3, Vector3>(from, to)); }
     }
 }

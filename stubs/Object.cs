@@ -83,7 +83,6 @@ namespace UnityEngine
         {
             get { return m_Active && (m_Transform.parent == null || m_Transform.parent.gameObject.activeInHierarchy); }
         }
-        public bool CompareTag(string t) { return tag == t; }
 
         /// <summary>
         /// Deactivating stops the coroutines of every script below; activating wakes (Awake) the
@@ -204,10 +203,8 @@ namespace UnityEngine
         public Transform transform { get { return m_GO.transform; } }
         public string tag { get { return m_GO.tag; } set { m_GO.tag = value; } }
         public override string name { get { return m_GO.name; } set { m_GO.name = value; } }
-        public bool CompareTag(string t) { return m_GO.tag == t; }
 
         public T GetComponent<T>() { return m_GO.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return m_GO.GetComponent(type); }
         public T[] GetComponents<T>() { return m_GO.GetComponents<T>(); }
         public T GetComponentInParent<T>() { return m_GO.GetComponentInParent<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return m_GO.GetComponentsInChildren<T>(includeInactive); }
@@ -257,7 +254,6 @@ namespace UnityEngine
 
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public Transform root { get { return m_Parent == null ? this : m_Parent.root; } }
 
         public Vector3 position
         {

@@ -41,7 +41,7 @@ namespace UnityEngine
     {
         public float radius = 0.5f;
         public float height = 2f;
-        internal override Vector3 HalfSize { get { return new Vector3(radius, Mathf.Max(height / 2, radius), radius); } }
+        internal override Vector3 HalfSize { get { return new Vector3(radius, Math.Max(height / 2, radius), radius); } }
     }
 
     /// <summary>Move shifts the object; a collider in the way blocks it and is reported to
@@ -50,7 +50,7 @@ namespace UnityEngine
     {
         public float radius = 0.5f;
         public float height = 2f;
-        internal override Vector3 HalfSize { get { return new Vector3(radius, Mathf.Max(height / 2, radius), radius); } }
+        internal override Vector3 HalfSize { get { return new Vector3(radius, Math.Max(height / 2, radius), radius); } }
 
         public void Move(Vector3 motion)
         {
@@ -62,7 +62,7 @@ namespace UnityEngine
                 if (!c.isTrigger && !Below(c.transform) && Overlaps(c)) hits.Add(c);
             if (hits.Count > 0) transform.position = from;
             foreach (Collider c in hits)
-                World.Deliver(gameObject, "OnControllerColliderHit", new ControllerColliderHit(this, c, motion));
+                World.Deliver(gameObject, "OnControllerColliderHit", new ControllerColliderHit(c));
         }
 
         bool Below(Transform t)
@@ -75,18 +75,10 @@ namespace UnityEngine
 
     public class ControllerColliderHit
     {
-        internal ControllerColliderHit(CharacterController controller, Collider collider, Vector3 moveDirection)
-        {
-            this.controller = controller;
-            this.collider = collider;
-            this.moveDirection = moveDirection;
-        }
-        public CharacterController controller { get; private set; }
+        internal ControllerColliderHit(Collider collider) { this.collider = collider; }
         public Collider collider { get; private set; }
-        public Vector3 moveDirection { get; private set; }
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
     }
 
     public class Collision
@@ -95,7 +87,6 @@ namespace UnityEngine
         public Collider collider { get; private set; }
         public GameObject gameObject { get { return collider.gameObject; } }
         public Transform transform { get { return collider.transform; } }
-        public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
     }
 
     /// <summary>Moves its object by velocity each frame unless kinematic; no gravity.</summary>
@@ -112,9 +103,7 @@ namespace UnityEngine
     {
         public Collider collider { get; internal set; }
         public Vector3 point { get; internal set; }
-        public float distance { get; internal set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
-        public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
     }
 
     public static class Physics
@@ -148,7 +137,7 @@ namespace UnityEngine
                 if (t >= 0 && t <= best) { best = t; found = c; }
             }
             if (found == null) return false;
-            hitInfo = new RaycastHit { collider = found, point = origin + d * best, distance = best };
+            hitInfo = new RaycastHit { collider = found, point = origin + d * best };
             return true;
         }
 

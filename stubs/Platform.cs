@@ -83,8 +83,6 @@ namespace UnityEngine
             return Prefs.TryGetValue(key, out v) ? int.Parse(v) : defaultValue;
         }
         public static void SetInt(string key, int value) { Prefs[key] = value.ToString(); }
-        public static bool HasKey(string key) { return Prefs.ContainsKey(key); }
-        public static void DeleteAll() { Prefs.Clear(); }
 
         public static void Save()
         {
@@ -101,7 +99,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) { Host.Write(message == null ? "Null" : message.ToString()); }
-        public static void LogWarning(object message) { Host.Write("Warning: " + message); }
         public static void LogError(object message) { Host.Write("Error: " + message); }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
     }

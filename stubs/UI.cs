@@ -7,7 +7,5 @@ namespace UnityEngine.UI
 
     public class Image : MonoBehaviour
     {
-        public Sprite sprite;
-        public Color color = Color.white;
     }
 }
