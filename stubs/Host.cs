@@ -153,7 +153,9 @@ namespace UnityEngine
             World.Broadcast("Update");
             foreach (Coroutine c in World.coroutines.ToArray())
                 if (!c.done && c.owner.gameObject.activeInHierarchy && c.Ready) c.Advance();
-            World.coroutines.RemoveAll(c => c.done && c.owner.routines.Remove(c) | true);
+            foreach (Coroutine c in World.coroutines)
+                if (c.done) c.owner.routines.Remove(c);
+            World.coroutines.RemoveAll(c => c.done);
             World.Broadcast("LateUpdate");
             World.Broadcast("OnGUI");
             World.EndOfFrame();
