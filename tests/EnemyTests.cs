@@ -128,6 +128,7 @@ public class EnemyTests : HeroScenes
         a.Enemy1.transform.position = new Vector3(0, 0, 1.5f);
         a.Enemy2.transform.position = new Vector3(1.9f, 0, 0);
         a.Enemy4.transform.position = new Vector3(-1, 0, -1);
+        a.Enemy10.transform.position = new Vector3(1, 0, -1);
         herohealth health = a.MainCamera.GetComponent<herohealth>();
         Host.Run(1);
         a.punchButton();
@@ -140,6 +141,44 @@ public class EnemyTests : HeroScenes
         Assert.InRange(health.lifecount, 0.9f, 1.1f);
         Assert.True(attacking2.cellmate);
         Assert.False(a.Enemy4.GetComponent<Animation>().IsPlaying("attack"));
+    }
+
+    [Fact]
+    public void AKilledEnemyStopsFighting()
+    {
+        heroattack a = Brawler(3);
+        a.Enemy2.transform.position = new Vector3(1.5f, 0, 0);
+        herohealth health = a.MainCamera.GetComponent<herohealth>();
+        Host.Step();
+        for (int i = 0; i < 3; i++)
+        {
+            a.punchButton();
+            Host.Run(1.2f);
+        }
+        Assert.True(heroattack.enemykilled2);
+        float life = health.lifecount;
+        Host.Run(2);
+        Assert.Equal(life, health.lifecount);
+        Assert.True(a.Enemy2.GetComponent<Animation>().IsPlaying("death"));
+    }
+
+    [Fact]
+    public void AChaserRunsToTheHeroAndWaitsWhileItIsHidden()
+    {
+        heroattack a = Brawler(3);
+        a.Enemy2.transform.position = new Vector3(1.5f, 0, 0);
+        Host.Step();
+        a.punchButton();
+        Host.Run(1.2f);
+        a.Enemy2.transform.position = new Vector3(10, 0, 0);
+        a.Enemy2.GetComponent<CharterScript>().enabled = true;
+        Host.Step();
+        Assert.True(a.Enemy2.GetComponent<Animation>().IsPlaying("run"));
+        a.gameObject.SetActive(false);
+        Vector3 at = a.Enemy2.transform.position;
+        Host.Run(1);
+        Assert.Equal(at, a.Enemy2.transform.position);
+        Assert.Empty(Host.errors);
     }
 
     [Fact]

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// Fight logic shared by the attacking scripts. Once the enemy has been hit it faces the player
-/// and, within reach, attacks and hurts the hero each frame; out of reach it idles.
+/// and, within reach, attacks and hurts the hero each frame; out of reach it runs while it chases, else idles.
+/// Once heroattack has killed it, it fights no more.
 /// </summary>
 public abstract class AttackingEnemy : MonoBehaviour {
 
@@ -17,7 +18,11 @@ public abstract class AttackingEnemy : MonoBehaviour {
 	protected void Update () {
 		if (!IsHit)
 			return;
-		Vector3 player = GameObject.FindWithTag("Player").transform.position;
+		GameObject hero = GameObject.FindWithTag("Player");
+		// Nothing is tagged Player while the hero is hidden or dead.
+		if (!hero)
+			return;
+		Vector3 player = hero.transform.position;
 		// The target is held at this enemy's own height so it turns only around y.
 		Vector3 target = new Vector3(player.x, transform.position.y, player.z);
 		transform.LookAt(target);
@@ -27,7 +32,8 @@ public abstract class AttackingEnemy : MonoBehaviour {
 			Attacked();
 		}
 		else {
-			GetComponent<Animation>().CrossFade("idle");
+			CharterScript chase = GetComponent<CharterScript>();
+			GetComponent<Animation>().CrossFade(chase && chase.enabled ? "run" : "idle");
 		}
 	}
 }

@@ -15,7 +15,11 @@ public class CharterScript : MonoBehaviour {
 	}
 
 	void Update () {
-		Vector3 player = GameObject.FindWithTag("Player").transform.position;
+		GameObject hero = GameObject.FindWithTag("Player");
+		// Nothing is tagged Player while the hero is hidden or dead.
+		if (!hero)
+			return;
+		Vector3 player = hero.transform.position;
 		// Held at own height so it turns only around y.
 		Vector3 target = new Vector3(player.x, transform.position.y, player.z);
 		transform.LookAt(target);

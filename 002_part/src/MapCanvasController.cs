@@ -13,7 +13,11 @@ public class MapCanvasController : MonoBehaviour {
 	Dictionary<MapMarker, GameObject> icons = new Dictionary<MapMarker, GameObject>();
 
 	void Update () {
-		Vector3 player = GameObject.FindWithTag("Player").transform.position;
+		GameObject hero = GameObject.FindWithTag("Player");
+		// Nothing is tagged Player while the hero is hidden or dead.
+		if (!hero)
+			return;
+		Vector3 player = hero.transform.position;
 		Dictionary<MapMarker, GameObject> found = new Dictionary<MapMarker, GameObject>();
 		foreach (MapMarker marker in MapMarker.markers) {
 			GameObject copy;

@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class attacking10 : AttackingEnemy {
 
-	// heroattack sets no flag for this enemy, so it fights whenever the player is within reach.
+	// heroattack sets no flag for this enemy, but counts the hero's hits on it.
 	protected override bool IsHit {
-		get { return true; }
+		get { return heroattack.eneCounter10 > 0 && !heroattack.enemykilled10; }
 	}
 }

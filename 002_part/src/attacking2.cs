@@ -15,7 +15,7 @@ public class attacking2 : AttackingEnemy {
 	}
 
 	protected override bool IsHit {
-		get { return firstattack; }
+		get { return firstattack && !heroattack.enemykilled2; }
 	}
 
 	protected override void Attacked () {

@@ -11,6 +11,6 @@ public class attacking7 : AttackingEnemy {
 	}
 
 	protected override bool IsHit {
-		get { return firstattack; }
+		get { return firstattack && !heroattack.enemykilled7; }
 	}
 }

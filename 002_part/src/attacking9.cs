@@ -11,6 +11,6 @@ public class attacking9 : AttackingEnemy {
 	}
 
 	protected override bool IsHit {
-		get { return firstattack; }
+		get { return firstattack && !heroattack.enemykilled9; }
 	}
 }
