@@ -263,6 +263,35 @@ public class MenuTests : World
     }
 
     [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public void ClosingAPreviewForgetsItsStage(bool colliders)
+    {
+        Load(2, BuildPreviewSelect);
+        Empty(7, "level3");
+        Empty(9, "level5");
+        Host.Step();
+        if (colliders)
+        {
+            previews.button3();
+            Tap(previews.close);
+            Assert.False(previews.ms3.activeSelf);
+            Tap(GameObject.Find("level5"));
+            Tap(previews.start);
+            Assert.Equal("level5", Application.loadedLevelName);
+        }
+        else
+        {
+            Tap(GameObject.Find("level5"));
+            previews.close_func();
+            previews.button3();
+            previews.start_func();
+            Host.Step();
+            Assert.Equal("level3", Application.loadedLevelName);
+        }
+    }
+
+    [Theory]
     [InlineData("LevelOpenBoos_lvl1", 11)]
     [InlineData("LevelOpenSuv_lvl1", 1)]
     [InlineData("LevelOpenZoom_lvl4", 9)]

@@ -305,28 +305,7 @@ public class LevelSelection : MonoBehaviour {
 			if(close == hit.collider.gameObject)
 			{
 				print("jjjjjjjjjjj");
-				m1.SetActive(false);
-				m2.SetActive(false);
-				m3.SetActive(false);
-				m4.SetActive(false);
-				m5.SetActive(false);
-				m6.SetActive(false);
-				m7.SetActive(false);
-				m8.SetActive(false);
-				m9.SetActive(false);
-				m10.SetActive(false);
-				m11.SetActive(false);
-				m12.SetActive(false);
-				m13.SetActive(false);
-				m14.SetActive(false);
-				m15.SetActive(false);
-				m16.SetActive(false);
-				
-				start.SetActive(false);
-				close.SetActive(false);
-				lvl.SetActive(true);
-				
-				back.SetActive(true);
+				close_func();
 			}
 			if(start == hit.collider.gameObject)
 			{
@@ -601,7 +580,7 @@ public class LevelSelection : MonoBehaviour {
 		close.SetActive(true);
 		start.SetActive(true);
 		
-		// Marks stage 1 as chosen for start_func; the flag stays set until the scene reloads.
+		// Marks stage 1 as chosen for start_func; the flag stays set until the preview is closed.
 		l1=true;
 	}
 	
@@ -867,11 +846,27 @@ public class LevelSelection : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Clears every preview and clip so the next selection starts from a blank panel; the l flags
-	/// are not cleared here.
+	/// Clears every preview, clip and l flag so the next selection starts from a blank panel.
 	/// </summary>
 	public void close_func()
 	{
+		l1=false;
+		l2=false;
+		l3=false;
+		l4=false;
+		l5=false;
+		l6=false;
+		l7=false;
+		l8=false;
+		l9=false;
+		l10=false;
+		l11=false;
+		l12=false;
+		l13=false;
+		l14=false;
+		l15=false;
+		l16=false;
+		
 		m1.SetActive(false);
 		m2.SetActive(false);
 		m3.SetActive(false);
