@@ -142,22 +142,7 @@ public class LevelSelection : MonoBehaviour {
 	void Awake()
 	{
 		Time.timeScale = 1f;
-		l1=false;
-		l2=false;
-		l3=false;
-		l4=false;
-		l5=false;
-		l6=false;
-		l7=false;
-		l8=false;
-		l9=false;
-		l10=false;
-		l11=false;
-		l12=false;
-		l13=false;
-		l14=false;
-		l15=false;
-		l16=false;
+		clear_flags();
 		
 		// PlayerPrefs.GetInt returns 0 for a missing key, so a fresh install unlocks nothing; only
 		// a stored 1 enables a button.
@@ -181,22 +166,7 @@ public class LevelSelection : MonoBehaviour {
 	}
 	void Start () {
 		Time.timeScale = 1f;
-		l1=false;
-		l2=false;
-		l3=false;
-		l4=false;
-		l5=false;
-		l6=false;
-		l7=false;
-		l8=false;
-		l9=false;
-		l10=false;
-		l11=false;
-		l12=false;
-		l13=false;
-		l14=false;
-		l15=false;
-		l16=false;
+		clear_flags();
 		
 		// operation to unlock boos levels
 		if(booslvl1==1)
@@ -846,9 +816,9 @@ public class LevelSelection : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Clears every preview, clip and l flag so the next selection starts from a blank panel.
+	/// Forgets the chosen stage: start_func and the start collider load nothing until a stage is picked.
 	/// </summary>
-	public void close_func()
+	void clear_flags()
 	{
 		l1=false;
 		l2=false;
@@ -866,6 +836,14 @@ public class LevelSelection : MonoBehaviour {
 		l14=false;
 		l15=false;
 		l16=false;
+	}
+	
+	/// <summary>
+	/// Clears every preview, clip and l flag so the next selection starts from a blank panel.
+	/// </summary>
+	public void close_func()
+	{
+		clear_flags();
 		
 		m1.SetActive(false);
 		m2.SetActive(false);
