@@ -142,7 +142,22 @@ public class LevelSelection : MonoBehaviour {
 	void Awake()
 	{
 		Time.timeScale = 1f;
-		clear_flags();
+		l1=false;
+		l2=false;
+		l3=false;
+		l4=false;
+		l5=false;
+		l6=false;
+		l7=false;
+		l8=false;
+		l9=false;
+		l10=false;
+		l11=false;
+		l12=false;
+		l13=false;
+		l14=false;
+		l15=false;
+		l16=false;
 		
 		// PlayerPrefs.GetInt returns 0 for a missing key, so a fresh install unlocks nothing; only
 		// a stored 1 enables a button.
@@ -166,7 +181,22 @@ public class LevelSelection : MonoBehaviour {
 	}
 	void Start () {
 		Time.timeScale = 1f;
-		clear_flags();
+		l1=false;
+		l2=false;
+		l3=false;
+		l4=false;
+		l5=false;
+		l6=false;
+		l7=false;
+		l8=false;
+		l9=false;
+		l10=false;
+		l11=false;
+		l12=false;
+		l13=false;
+		l14=false;
+		l15=false;
+		l16=false;
 		
 		// operation to unlock boos levels
 		if(booslvl1==1)
@@ -816,9 +846,9 @@ public class LevelSelection : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Forgets the chosen stage: start_func and the start collider load nothing until a stage is picked.
+	/// Clears every preview, clip and l flag so the next selection starts from a blank panel.
 	/// </summary>
-	void clear_flags()
+	public void close_func()
 	{
 		l1=false;
 		l2=false;
@@ -836,14 +866,6 @@ public class LevelSelection : MonoBehaviour {
 		l14=false;
 		l15=false;
 		l16=false;
-	}
-	
-	/// <summary>
-	/// Clears every preview, clip and l flag so the next selection starts from a blank panel.
-	/// </summary>
-	public void close_func()
-	{
-		clear_flags();
 		
 		m1.SetActive(false);
 		m2.SetActive(false);
