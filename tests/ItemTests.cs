@@ -74,6 +74,20 @@ public class ItemTests : LevelWorld
     }
 
     [Theory]
+    [InlineData(typeof(Items))]
+    [InlineData(typeof(HammerItem))]
+    public void TheHammerHidesOnceTheWallBreaks(Type script)
+    {
+        Items(8, script);
+        heroattack.EnemyCount = 4;
+        Host.Step();
+        Assert.True(items["hammeruse"].activeSelf);
+        heroattack.wallcounter = 1;
+        Host.Step();
+        Assert.False(items["hammeruse"].activeSelf);
+    }
+
+    [Theory]
     [InlineData(15, 1.5f, 0)]
     [InlineData(16, 2.5f, -10)]
     public void CashItemCompletesOnUnlock(int scene, float wait, float turn)
@@ -81,10 +95,9 @@ public class ItemTests : LevelWorld
         Items(scene, typeof(CashItem));
         Make("bolt", items["dummylock"].transform);
         Transform bolt = Make("bolt", items["dummylock"].transform).transform;
+        // heroattack's Unlocking clears unlock only while the lock is still ahead of the hero.
         heroattack.unlock = 1;
         Host.Step();
-        // heroattack's Unlocking clears unlock on the frame after the key turns.
-        heroattack.unlock = 0;
         Host.Run(wait - 0.1f);
         Assert.False(dialogs.success.activeSelf);
         Host.Run(0.2f);

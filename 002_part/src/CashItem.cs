@@ -26,15 +26,19 @@ public class CashItem : MonoBehaviour {
 		if (Application.loadedLevel == 10 && heroattack.EnemyCount == 5) {
 			cash.SetActive(true);
 		}
+		// Each completion starts once: the script switches itself off, and its coroutine runs on.
 		if (Application.loadedLevel == 15 && heroattack.unlock == 1) {
 			StartCoroutine("lvlcomp");
+			enabled = false;
 		}
 		if (Application.loadedLevel == 16 && heroattack.unlock == 1) {
 			dummylock.transform.GetChild(1).Rotate(0,-10,0);
 			StartCoroutine("lvlcomp2");
+			enabled = false;
 		}
 		if (Application.loadedLevel == 22 && ClimbJump.isJumped == true) {
 			StartCoroutine ("lvlcomp2");
+			enabled = false;
 		}
 	}
 	IEnumerator lvlcomp()

@@ -21,14 +21,12 @@ public class HammerItem : MonoBehaviour {
 
     void Update() {
         if (Application.loadedLevel == 8) {
-            // This runs before the enemy check, so when both hold in the same frame the buttons
-            // end up shown.
+            // Once the wall is broken the buttons stay hidden, even while the enemy check holds.
             if (heroattack.wallcounter == 1) {
                 hammerbutton.SetActive(false);
                 hammeruse.SetActive(false);
             }
-
-            if (heroattack.EnemyCount == 4) {
+            else if (heroattack.EnemyCount == 4) {
                 hammerbutton.SetActive(true);
                 hammeruse.SetActive(true);
             }

@@ -69,7 +69,7 @@ public class Items : MonoBehaviour {
 				hammerbtn.SetActive(false);
 				hammeruse.SetActive(false);
 			}
-			if(heroattack.EnemyCount == 4)
+			else if(heroattack.EnemyCount == 4)
 			{
 				hammerbtn.SetActive(true);
 				hammeruse.SetActive(true);
