@@ -55,10 +55,13 @@ public class HeroTests : HeroScenes
     }
 
     [Theory]
-    [InlineData("stickButton", "Door", 2)]
-    [InlineData("HammerButton", "Wall", 2)]
-    [InlineData("KeyButton", "DoorKey", 1)]
-    public void ToolsCountOnlyHitsThatLandOnTheirTarget(string button, string tag, int hits)
+    [InlineData("stickButton", "Door", 2, 0)]
+    [InlineData("HammerButton", "Wall", 2, 0)]
+    [InlineData("KeyButton", "DoorKey", 1, 0)]
+    [InlineData("stickButton", "Door", 2, 3)]
+    [InlineData("HammerButton", "Wall", 2, 3)]
+    [InlineData("KeyButton", "DoorKey", 1, 3)]
+    public void ToolsCountOnlyHitsThatLandOnTheirTarget(string button, string tag, int hits, float stepAside)
     {
         heroattack a = Brawler(5);
         GameObject target = Make(tag, null, 0, 0, 1.5f);
@@ -73,8 +76,14 @@ public class HeroTests : HeroScenes
         Host.Step();
         for (int i = 1; i < hits; i++) swing();
         Assert.True(target.transform.position.z == 1.5f && target.transform.forward == Vector3.forward);
-        swing();
+        // The last blow lands; the hero may step aside before its effect does.
+        typeof(heroattack).GetMethod(button).Invoke(a, null);
+        Host.Run(0.1f);
+        a.transform.position += new Vector3(stepAside, 0, 0);
+        Host.Run(3);
         Assert.True(target.transform.position.z > 1.5f || target.transform.forward != Vector3.forward);
+        Assert.True(a.stickbtn.activeSelf || a.hammerbtn.activeSelf || a.keybtn.activeSelf);
+        Assert.Empty(Host.errors);
     }
 
     [Theory]
@@ -131,6 +140,7 @@ public class HeroTests : HeroScenes
     [Theory]
     [InlineData(4, 2f)]
     [InlineData(15, 1.5f)]
+    [InlineData(22, 1.5f)]
     public void DamageOnlyFromAttackersWithinStoppingDistance(int level, float perSecond)
     {
         HeroController hc = Animated(level);

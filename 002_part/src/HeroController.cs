@@ -281,6 +281,8 @@ public class HeroController : MonoBehaviour {
 
 		}
 
+		// Level 17
+		if (Application.loadedLevel == 17){
 				if (KilledEnemyCount >= 17){
 					if (KilledEnemyCount >= 20){
 						if (notes)
@@ -288,6 +290,7 @@ public class HeroController : MonoBehaviour {
 			
 			}	
 
+		}
 		}
 
 
@@ -377,7 +380,7 @@ public class HeroController : MonoBehaviour {
 
 
 					if (Application.loadedLevel == 15 || Application.loadedLevel == 16 || Application.loadedLevel == 17 || Application.loadedLevel == 18
-					    || Application.loadedLevel == 19 || Application.loadedLevel == 20 || Application.loadedLevel == 21 || Application.loadedLevel == 21){
+					    || Application.loadedLevel == 19 || Application.loadedLevel == 20 || Application.loadedLevel == 21 || Application.loadedLevel == 22){
 						// Health is added per second of contact, scaled by frame time. At 0.5 per
 						// second from one enemy, the lifecount needs 100 seconds of contact to
 						// reach 50. At 1 per second it needs 50 seconds. Several attackers add up

@@ -597,12 +597,12 @@ public class heroattack : MonoBehaviour {
 		///////////////////////////////////////////////////////////////////////////////////////////////////////////
 	  if (eneCounter21 == 1)
         {
-            Enemy1.transform.GetChild(0).gameObject.GetComponent<Renderer>().material = theNewMaterial;
+            Enemy21.transform.GetChild(0).gameObject.GetComponent<Renderer>().material = theNewMaterial;
 
         }
         if (eneCounter21 == 2)
         {
-            Enemy1.transform.GetChild(1).gameObject.GetComponent<Renderer>().material = theNewMaterial;
+            Enemy21.transform.GetChild(1).gameObject.GetComponent<Renderer>().material = theNewMaterial;
 
         }
 
@@ -1785,18 +1785,19 @@ public class heroattack : MonoBehaviour {
 
         // Second landed hit on a targeted door. The counter is cleared before the 0.4 s wait, so
         // presses during the wait start a new count. After the wait, a Rigidbody is added and the
-        // door is pushed 50 along the hero's forward so it falls away. The target is checked again
-        // before the wait but not after.
+        // door is pushed 50 along the hero's forward so it falls away. The door targeted before
+        // the wait is kept, since Update clears Door once the hero moves or turns.
         if (doorfall == 2)
         {
             if (Door != empty)
             {
+                GameObject door = Door;
                 doorfall = 0;
                 transform.GetComponent<Animation>().CrossFade("cuting");
                 yield return new WaitForSeconds(0.4f);
-                Door.AddComponent<Rigidbody>();
-                Door.GetComponent<Rigidbody>().AddForce(transform.forward * 50);
-                Door.tag = "Door";
+                door.AddComponent<Rigidbody>();
+                door.GetComponent<Rigidbody>().AddForce(transform.forward * 50);
+                door.tag = "Door";
 
             }
         }
@@ -1847,21 +1848,22 @@ public class heroattack : MonoBehaviour {
         {
             if (Wall != empty)
             {
+                GameObject wall = Wall;
                 wallfall = 0;
                 transform.GetComponent<Animation>().CrossFade("punch");
                 yield return new WaitForSeconds(0.4f);
-                Wall.AddComponent<Rigidbody>();
-                Wall.GetComponent<Rigidbody>().AddForce(transform.forward * 120);
-                Wall.transform.GetChild(0).gameObject.AddComponent<Rigidbody>();
-                Wall.transform.GetChild(0).gameObject.AddComponent<BoxCollider>();
-                Wall.transform.GetChild(0).gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 150);
-                Wall.transform.GetChild(1).gameObject.AddComponent<Rigidbody>();
-                Wall.transform.GetChild(1).gameObject.AddComponent<BoxCollider>();
-                Wall.transform.GetChild(1).gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 150);
-                Wall.transform.GetChild(2).gameObject.AddComponent<Rigidbody>();
-                Wall.transform.GetChild(2).gameObject.AddComponent<BoxCollider>();
-                Wall.transform.GetChild(2).gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 150);
-                Wall.tag = "Wall";
+                wall.AddComponent<Rigidbody>();
+                wall.GetComponent<Rigidbody>().AddForce(transform.forward * 120);
+                wall.transform.GetChild(0).gameObject.AddComponent<Rigidbody>();
+                wall.transform.GetChild(0).gameObject.AddComponent<BoxCollider>();
+                wall.transform.GetChild(0).gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 150);
+                wall.transform.GetChild(1).gameObject.AddComponent<Rigidbody>();
+                wall.transform.GetChild(1).gameObject.AddComponent<BoxCollider>();
+                wall.transform.GetChild(1).gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 150);
+                wall.transform.GetChild(2).gameObject.AddComponent<Rigidbody>();
+                wall.transform.GetChild(2).gameObject.AddComponent<BoxCollider>();
+                wall.transform.GetChild(2).gameObject.GetComponent<Rigidbody>().AddForce(transform.forward * 150);
+                wall.tag = "Wall";
                 yield return new WaitForSeconds(0.4f);
                 wallbreak.SetActive(true);
                 yield return new WaitForSeconds(1.2f);
@@ -1919,11 +1921,12 @@ public class heroattack : MonoBehaviour {
         {
             if (DoorKey != empty)
             {
+                GameObject doorKey = DoorKey;
                 unlock = 0;
                 transform.GetComponent<Animation>().CrossFade("cuting");
                 yield return new WaitForSeconds(0.2f);
-                DoorKey.transform.Rotate(0, 50, 0);
-                DoorKey.tag = "DoorKey";
+                doorKey.transform.Rotate(0, 50, 0);
+                doorKey.tag = "DoorKey";
             }
         }
         doorkeys++;
