@@ -354,7 +354,7 @@ public class EnemyTests : HeroScenes
         b.ScoreIncrease(10);
         b.ScoreIncrease(20);
         Assert.Equal("30", b.scoreCal.text);
-        Assert.Equal(40, PlayerPrefs.GetInt("Score"));
+        Assert.Equal(30, PlayerPrefs.GetInt("Score"));
         Assert.Equal(2000, Private<int>(b, "targetscore"));
         s.ScoreCalculateHeadShot();
         Assert.Equal(300, Private<int>(s, "Score"));

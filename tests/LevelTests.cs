@@ -139,6 +139,10 @@ public class LevelTests : LevelWorld
         Assert.True(dialogs.Player.activeSelf && dialogs.map.activeSelf);
         Assert.Equal(1, Time.timeScale);
         Assert.Equal(1, AudioListener.volume);
+        Host.Click(dialogs.pause);
+        Host.Step();
+        dialogs.Btn_Resume();
+        Assert.Equal(1, AudioListener.volume);
         dialogs.Dia_Success();
         Assert.True(dialogs.success.activeSelf && dialogs.allBG.activeSelf);
         Assert.Equal(600, PlayerPrefs.GetInt("myCash"));

@@ -175,12 +175,14 @@ public class MenuTests : World
         PlayerPrefs.SetInt("Score", 2501);
         Load(1, BuildGunShop);
         Empty(2);
+        Host.Step();
         Tap(shop.right);
         Assert.Equal("Total Score = 2501", shop.txTotalSocre.text);
         Assert.False(shop.Guns[0].activeSelf);
-        Assert.True(shop.Guns[1].activeSelf);
+        Assert.True(shop.Guns[1].activeSelf && shop.Locked.activeSelf);
         Tap(shop.buyButton);
         Assert.Equal(1, PlayerPrefs.GetInt("Gun1"));
+        Assert.False(shop.Locked.activeSelf);
         Tap(shop.Select);
         Assert.Equal(2, Application.loadedLevel);
         Assert.Equal(3, Host.sounds.Count(s => s == "Main Camera:click"));

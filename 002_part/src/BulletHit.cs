@@ -92,8 +92,7 @@ public class BulletHit : MonoBehaviour
     {
         scoreUp = scoreUp + a;
         scoreCal.text = scoreUp.ToString();
-        // Adds the whole running total, not just a, to the saved value: gains of 10 then 20 save
-        // 10, then 40.
-        PlayerPrefs.SetInt("Score", (scoreUp + PlayerPrefs.GetInt("Score")));
+        // Adds only the gain a to the saved value: gains of 10 then 20 save 10, then 30.
+        PlayerPrefs.SetInt("Score", (a + PlayerPrefs.GetInt("Score")));
     }
 }

@@ -263,16 +263,19 @@ public class GameDialogs : MonoBehaviour
 	
 	//BTN
 	public void Btn_Main(){
+		AudioListener.volume = 1f;
 		Application.LoadLevel (0);
 	}
 
 	public void Btn_Restart(){
+		AudioListener.volume = 1f;
 		Application.LoadLevel (Application.loadedLevel);
 		loading.SetActive (true);
 	}
 
 	public void Btn_Next(){
 
+            AudioListener.volume = 1f;
             Application.LoadLevel (2);
         print("Application");
 
@@ -281,7 +284,8 @@ public class GameDialogs : MonoBehaviour
 	public void Btn_Resume(){
 		Dia_Paused (false);
 		TimeController.isGamePaused = false;
-        // Must run after Dia_Paused(false), which sets timeScale to 0.
+        // Must run after Dia_Paused(false), which sets volume and timeScale to 0.
         Time.timeScale = 1;
+        AudioListener.volume = 1f;
     }
 }

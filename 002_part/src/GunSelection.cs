@@ -113,7 +113,7 @@ public class GunSelection : MonoBehaviour
 			}
 		}
         // Lock state is read again from PlayerPrefs every frame. Locked is hidden once "Gun" plus
-        // the index is 1.
+        // the index is 1, and shown otherwise.
         if (PlayerPrefs.GetInt("Gun" + temp) == 1)
         {
             Locked.SetActive(false);
@@ -121,6 +121,7 @@ public class GunSelection : MonoBehaviour
         }
         else
         {
+            Locked.SetActive(true);
             IscurrentGunLocked = true;
         }
     

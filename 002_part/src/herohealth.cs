@@ -94,9 +94,9 @@ if(lifecount>=38){
 	
 }
 
-	// Once lifecount reaches 50 this block runs every frame, so a new lvlfailed coroutine starts
-	// each frame until Time.timeScale is set to 0.
-	if(lifecount>=50){
+	// Once lifecount reaches 50 this block runs once, as lifeEnd is then set, so a single
+	// lvlfailed coroutine starts.
+	if(lifecount>=50 && !lifeEnd){
 	lifeEnd = true;
 
 	
@@ -113,8 +113,7 @@ if(lifecount>=38){
 	life7.gameObject.GetComponent<Renderer>().material=theNewMaterial;
 	
 	
-	// Each started coroutine shows the failed dialog on its own after its 3-second wait, which is
-	// scaled time, so the count keeps growing until the first one pauses the game.
+	// The coroutine shows the failed dialog after its 3-second wait, which is scaled time.
 	StartCoroutine( lvlfailed() );
 	
 
