@@ -34,8 +34,7 @@ public class AdNetwork : MonoBehaviour
 	
 	public static void moreAppsLink ()
 	{
-		string rateURL = AdNetworkID_Android.MORE_APPS_URL;
-		Application.OpenURL (rateURL);
+		Application.OpenURL (AdNetworkID_Android.MORE_APPS_URL);
 		
 	}
 }

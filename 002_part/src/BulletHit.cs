@@ -86,7 +86,6 @@ public class BulletHit : MonoBehaviour
     }
     private void OnGUI()
     {
-        string a = scoreUp.ToString();
     }
     public void ScoreIncrease(int a)
     {

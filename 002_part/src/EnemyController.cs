@@ -50,8 +50,7 @@ public class EnemyController : MonoBehaviour {
             {
                 transform.GetChild(0).GetChild(2).gameObject.GetComponent<Renderer>().material = newmaterial;
                 HeroController.KilledEnemyCount++;
-                Vector3 val1 = new Vector3(transform.position.x, transform.position.y, transform.position.z);
-                GameObject deatheene = (GameObject)Object.Instantiate(deadcharacter, val1, transform.rotation);
+                Object.Instantiate(deadcharacter, transform.position, transform.rotation);
                 // Destroy takes effect at the end of the frame, so the rest of this Update still
                 // runs once and can reach the player reset below.
                 Destroy(this.gameObject);

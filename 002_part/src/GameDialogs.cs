@@ -209,8 +209,7 @@ public class GameDialogs : MonoBehaviour
 		{
 		PlayerPrefs.SetInt("LevelOpen",Application.loadedLevel-1);
 		}
-		int L = PlayerPrefs.GetInt("LevelOpen");
-		print ("LevelOpen..... = " + L);
+		print ("LevelOpen..... = " + PlayerPrefs.GetInt("LevelOpen"));
     }
 	
 	public void Dia_Failed(){

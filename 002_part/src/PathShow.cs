@@ -12,8 +12,7 @@ public class PathShow : MonoBehaviour {
 			// starting from the first child.
 			if((i > 1) && (AllPaths[i] != transform))
 			{
-				int z = i-1;
-				Gizmos.DrawLine(AllPaths[z].position, AllPaths[i].position);
+				Gizmos.DrawLine(AllPaths[i-1].position, AllPaths[i].position);
 			}
 		}
 		

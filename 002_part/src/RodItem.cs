@@ -14,8 +14,7 @@ public class RodItem : MonoBehaviour
     {
         // EnemyCount is static and survives scene loads, so it starts again from zero in each
         // level.
-        heroattack.
-        EnemyCount = 0;
+        heroattack.EnemyCount = 0;
     }
     // Update is called once per frame
     void Update()

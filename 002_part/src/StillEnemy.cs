@@ -106,9 +106,7 @@ public class StillEnemy : MonoBehaviour
 
     public float CalculateDistance(Vector3 Zombies, Vector3 target)
     {
-        float disstancess;
-        disstancess = Vector3.Distance(Zombies, target);
-        return disstancess;
+        return Vector3.Distance(Zombies, target);
     }
 
 

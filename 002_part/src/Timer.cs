@@ -37,9 +37,7 @@ public class Timer : MonoBehaviour
         // tick.
         if (Toggle() == false)
         {
-            int a;
-            a = (int)seconds;
-            TM.text = a.ToString() + "Seconds";
+            TM.text = ((int)seconds).ToString() + "Seconds";
         }
 	
     }

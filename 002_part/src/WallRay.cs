@@ -17,10 +17,10 @@ public class WallRay : MonoBehaviour {
 	void Update () {
 
         Vector3 forward = transform.TransformDirection(Vector3.forward)*0.5f;
-        Debug.DrawRay(transform.position + new Vector3(FrontOffSets.x, FrontOffSets.y, FrontOffSets.z), forward, Color.yellow);
+        Debug.DrawRay(transform.position + FrontOffSets, forward, Color.yellow);
         // Raycast uses only the direction, so the cast reaches 1 unit while the debug line shows
         // 0.5.
-        if (Physics.Raycast(transform.position + new Vector3(FrontOffSets.x, FrontOffSets.y, FrontOffSets.z), forward, out hit, 1))
+        if (Physics.Raycast(transform.position + FrontOffSets, forward, out hit, 1))
         {
             // The collider name must be exactly "DP", and the kill count must be exactly 3.
             if (hit.collider.name == "DP")

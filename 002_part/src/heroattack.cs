@@ -1078,11 +1078,11 @@ public class heroattack : MonoBehaviour {
 
 
         Vector3 fwd = raycube.transform.TransformDirection(Vector3.forward * 1.5f);
-        Debug.DrawRay(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, Color.red);   //Draw line for debugging
+        Debug.DrawRay(raycube.transform.position + frontoffSets, fwd, Color.red);   //Draw line for debugging
         // Only one of Door, Wall, DoorKey and Enemy can hold the object that was hit. The other
         // three are reset every frame. If nothing is hit, all four are reset, so a tool only
         // counts while its target is straight ahead this frame.
-        if (Physics.Raycast(raycube.transform.position + new Vector3(frontoffSets.x, frontoffSets.y, frontoffSets.z), fwd, out hit, 2.0f))
+        if (Physics.Raycast(raycube.transform.position + frontoffSets, fwd, out hit, 2.0f))
         {
             if (hit.collider.tag == "Door")
             {
@@ -1128,8 +1128,8 @@ public class heroattack : MonoBehaviour {
         // The side probes look only for enemies. An enemy on either side can be punched or kicked
         // just like one in front.
         Vector3 right = raycube.transform.TransformDirection(Vector3.right * 1.5f);
-        Debug.DrawRay(raycube.transform.position + new Vector3(riteoffSets.x, riteoffSets.y, riteoffSets.z), right, Color.red);
-        if (Physics.Raycast(raycube.transform.position + new Vector3(riteoffSets.x, riteoffSets.y, riteoffSets.z), right, out ritehit, 2.0f))
+        Debug.DrawRay(raycube.transform.position + riteoffSets, right, Color.red);
+        if (Physics.Raycast(raycube.transform.position + riteoffSets, right, out ritehit, 2.0f))
         {
             if (ritehit.collider.tag == "Enemy")
             {
@@ -1148,8 +1148,8 @@ public class heroattack : MonoBehaviour {
 
 
         Vector3 left = raycube.transform.TransformDirection(Vector3.left * 1.5f);
-        Debug.DrawRay(raycube.transform.position + new Vector3(leftoffSets.x, leftoffSets.y, leftoffSets.z), left, Color.red);
-        if (Physics.Raycast(raycube.transform.position + new Vector3(leftoffSets.x, leftoffSets.y, leftoffSets.z), left, out lefthit, 2.0f))
+        Debug.DrawRay(raycube.transform.position + leftoffSets, left, Color.red);
+        if (Physics.Raycast(raycube.transform.position + leftoffSets, left, out lefthit, 2.0f))
         {
             if (lefthit.collider.tag == "Enemy")
             {
