@@ -222,16 +222,16 @@ public class GameDialogs : MonoBehaviour
     }
 
 	/// <summary>
-	/// Always zeroes volume and timeScale, whatever a is. Resume paths have to set both back after
+	/// Always zeroes volume and timeScale, whatever show is. Resume paths have to set both back after
 	/// calling this.
 	/// </summary>
-	public void Dia_Paused(bool a){
+	public void Dia_Paused(bool show){
         AudioListener.volume = 0f;
         Time.timeScale = 0;
-        paused.SetActive (a);
-        allBG.SetActive(a);
+        paused.SetActive (show);
+        allBG.SetActive(show);
         // Controls are hidden while the dialog shows and returned when it closes.
-        DisableVehControls(!a);
+        DisableVehControls(!show);
     }
 
 	public void Dia_GameOver(){
@@ -253,11 +253,11 @@ public class GameDialogs : MonoBehaviour
     }
 
 	//Control
-	public void DisableVehControls(bool a){
-        Player.SetActive(a);
-		joyStick.SetActive (a);
-		Btns.SetActive(a);
-        map.SetActive(a);
+	public void DisableVehControls(bool active){
+        Player.SetActive(active);
+		joyStick.SetActive (active);
+		Btns.SetActive(active);
+        map.SetActive(active);
     }
 	
 	//BTN

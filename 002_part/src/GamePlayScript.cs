@@ -4,18 +4,18 @@ using UnityEngine.UI;
 public class GamePlayScript : MonoBehaviour {
 
     private GameObject  timer;
-    private Timer t;
+    private Timer templateTimer;
 
 	// Use this for initialization
 	void Start ()
 	{
         // The template stays inactive. Only the copies made by gametime run.
         timer = new GameObject("timerForgame");
-        t = timer.AddComponent<Timer>();
+        templateTimer = timer.AddComponent<Timer>();
         timer.SetActive(false);
         // Starts a copy with a duration of 12.
         gametime(12);
-        t.Start();
+        templateTimer.Start();
 
     } 
 	
@@ -29,13 +29,13 @@ public class GamePlayScript : MonoBehaviour {
     /// <summary>
     /// Returns an active copy of the template with the given duration.
     /// </summary>
-    private Timer gametime(int t)
+    private Timer gametime(int duration)
     {
-        GameObject a = (GameObject)Instantiate(timer, Vector3.zero, Quaternion.identity); 
-        a.SetActive(true);
-        Timer b = a.GetComponent<Timer>();
-        b.SetTimeDuration(t);
-        return b;
+        GameObject copy = (GameObject)Instantiate(timer, Vector3.zero, Quaternion.identity); 
+        copy.SetActive(true);
+        Timer copyTimer = copy.GetComponent<Timer>();
+        copyTimer.SetTimeDuration(duration);
+        return copyTimer;
     }
 
 }

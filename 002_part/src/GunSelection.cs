@@ -16,7 +16,7 @@ public class GunSelection : MonoBehaviour
     private bool IscurrentGunLocked;
     private int Totalscore;
     private int[] gunPoints;
-    int temp;
+    int shownGun;
     public GameObject right;
     public GameObject left;
     private RaycastHit hit;
@@ -44,8 +44,8 @@ public class GunSelection : MonoBehaviour
         gunPoints = new int[] { 0, 2500};
         IscurrentGunLocked = false;
         Currentindex = 0;
-        // temp is still 0 here, so gun 0 is marked unlocked on every start.
-        PlayerPrefs.SetInt("Gun" + temp, 1);
+        // shownGun is still 0 here, so gun 0 is marked unlocked on every start.
+        PlayerPrefs.SetInt("Gun" + shownGun, 1);
     }
     // Update is called once per frame
     void Update()
@@ -74,8 +74,8 @@ public class GunSelection : MonoBehaviour
                         Guns[Currentindex].SetActive(false);
                         Currentindex--;
                         Guns[Currentindex].SetActive(true);
-						// temp holds the shown gun index that the buy and lock checks use.
-						temp=Currentindex;
+						// shownGun holds the shown gun index that the buy and lock checks use.
+						shownGun=Currentindex;
                     }   
 
                 }
@@ -88,7 +88,7 @@ public class GunSelection : MonoBehaviour
                       Currentindex++;
                       Guns[Currentindex].SetActive(true);
 						if (Currentindex>0){
-						temp=Currentindex;
+						shownGun=Currentindex;
 						}
                     }
                 }
@@ -101,8 +101,8 @@ public class GunSelection : MonoBehaviour
            
 				if(hit.collider.gameObject==buyButton)
 				{
-				CheckLocked (temp);
-                    print(temp);
+				CheckLocked (shownGun);
+                    print(shownGun);
                 }
 
 	
@@ -114,7 +114,7 @@ public class GunSelection : MonoBehaviour
 		}
         // Lock state is read again from PlayerPrefs every frame. Locked is hidden once "Gun" plus
         // the index is 1, and shown otherwise.
-        if (PlayerPrefs.GetInt("Gun" + temp) == 1)
+        if (PlayerPrefs.GetInt("Gun" + shownGun) == 1)
         {
             Locked.SetActive(false);
             IscurrentGunLocked = false;
@@ -136,7 +136,7 @@ public class GunSelection : MonoBehaviour
 		if (Totalscore > gunPoints [current] && current>0) {
             print("here");
 			IscurrentGunLocked = false;
-	        PlayerPrefs.SetInt("Gun" + temp, 1);
+	        PlayerPrefs.SetInt("Gun" + shownGun, 1);
         } else {
 			IscurrentGunLocked = true;
         }

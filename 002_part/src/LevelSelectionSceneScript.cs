@@ -85,18 +85,18 @@ public class LevelSelectionSceneScript : MonoBehaviour
         GetComponent<AudioSource>().PlayOneShot(sound_touch);
     }
     /// <summary>
-    /// temp is the zero-based picture index. It counts as open when below the unlocked count, e.g.
+    /// index is the zero-based picture index. It counts as open when below the unlocked count, e.g.
     /// 3 unlocked opens 0, 1 and 2.
     /// </summary>
-    public void CheckLevelLocked(int temp)
+    public void CheckLevelLocked(int index)
     {
         GetComponent<AudioSource>().PlayOneShot(sound_touch);      // play button sound
 
-        if (temp < unlockedLevels)
+        if (index < unlockedLevels)
         {
             PlayerPrefs.Save();                                       // save player prefs data
             loading.SetActive(true);                                 // activate loading
-            Application.LoadLevel(temp + 3);                          // call the level...loading it
+            Application.LoadLevel(index + 3);                          // call the level...loading it
         }
         else
         {
@@ -107,9 +107,9 @@ public class LevelSelectionSceneScript : MonoBehaviour
             levelLockedDialogue.transform.GetChild(0).gameObject.SetActive(true);  // hit collider to close the window
         }
     }
-    public void LevelLockDisplay(int temp)                            // show the level locks
+    public void LevelLockDisplay(int firstLocked)                            // show the level locks
     {
-        for (int i = temp; i < Locks.Length; i++)
+        for (int i = firstLocked; i < Locks.Length; i++)
         {
             Locks[i].SetActive(true);
         }

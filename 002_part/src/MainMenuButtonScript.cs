@@ -93,10 +93,10 @@ public class MainMenuButtonScript : MonoBehaviour {
     /// <summary>
     /// Restores the button colour 0.2 s after the press grayed it.
     /// </summary>
-    IEnumerator ChangeButtonState(GameObject gob)
+    IEnumerator ChangeButtonState(GameObject button)
     {
         yield return new WaitForSeconds(0.2f);
-        gob.GetComponent<SpriteRenderer>().color = Color.white;
+        button.GetComponent<SpriteRenderer>().color = Color.white;
     }
 
 }

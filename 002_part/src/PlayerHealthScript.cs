@@ -28,7 +28,7 @@ public class PlayerHealthScript : MonoBehaviour
 
     bool isDestroy;
 
-    int i = 10;
+    int healthLeft = 10;
 
     public GameObject dia_missionFailed;
 
@@ -145,13 +145,13 @@ public class PlayerHealthScript : MonoBehaviour
 
     public void HealthReduce()
     {
-        if (i > 0)
+        if (healthLeft > 0)
         {
-            i--;
-            playerhealth[i].gameObject.SetActive(false);
+            healthLeft--;
+            playerhealth[healthLeft].gameObject.SetActive(false);
         }
         // With the last piece gone the mission fails, once.
-        if (i == 0 && !isFailedGame)
+        if (healthLeft == 0 && !isFailedGame)
         {
             isGameOver = true;
             isFailedGame = true;

@@ -86,12 +86,12 @@ public class heroattack : MonoBehaviour {
 
     private RaycastHit hit;
     private RaycastHit lefthit;
-    private RaycastHit ritehit;
+    private RaycastHit righthit;
     private RaycastHit backhit;
 
     private Vector3 frontoffSets;
     private Vector3 leftoffSets;
-    private Vector3 riteoffSets;
+    private Vector3 rightoffSets;
     private Vector3 backoffSets;
     private Ray ray;
 
@@ -1128,13 +1128,13 @@ public class heroattack : MonoBehaviour {
         // The side probes look only for enemies. An enemy on either side can be punched or kicked
         // just like one in front.
         Vector3 right = raycube.transform.TransformDirection(Vector3.right * 1.5f);
-        Debug.DrawRay(raycube.transform.position + riteoffSets, right, Color.red);
-        if (Physics.Raycast(raycube.transform.position + riteoffSets, right, out ritehit, 2.0f))
+        Debug.DrawRay(raycube.transform.position + rightoffSets, right, Color.red);
+        if (Physics.Raycast(raycube.transform.position + rightoffSets, right, out righthit, 2.0f))
         {
-            if (ritehit.collider.tag == "Enemy")
+            if (righthit.collider.tag == "Enemy")
             {
 
-                Enemy_2 = ritehit.collider.gameObject;
+                Enemy_2 = righthit.collider.gameObject;
             }
             else
             {
@@ -1591,7 +1591,7 @@ public class heroattack : MonoBehaviour {
 
 
 	  /// <summary>
-	  /// Hides the punch and kick buttons and starts "puncing", which shows both again when it
+	  /// Hides the punch and kick buttons and starts "punching", which shows both again when it
 	  /// finishes. This keeps a second attack from starting while one is running. Every counter
 	  /// value reaches the same SetActive call.
 	  /// </summary>
@@ -1600,7 +1600,7 @@ public class heroattack : MonoBehaviour {
           aniControl = true;
           print("PunchPress");
 
-        StartCoroutine("puncing");
+        StartCoroutine("punching");
         GetComponent<AudioSource>().clip = hitsound2;
         GetComponent<AudioSource>().PlayOneShot(hitsound2);
 		if(punchcounter == 0)
@@ -1956,7 +1956,7 @@ public class heroattack : MonoBehaviour {
 	/// it stays in 0..5. anim is always assigned because every value of the counter reaches a
 	/// branch.
 	/// </summary>
-	IEnumerator puncing()
+	IEnumerator punching()
 	{
 
         yield return new WaitForSeconds(0.01f);
